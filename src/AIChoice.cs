@@ -26,8 +26,8 @@ public class AIChoice : MonoBehaviour
         // Monk
         if (GameManager.mobValue == 0)
         {
-            // If the AI has enough mana and its HP is above zero, 80% chance to use powerful attack, 10% chance to use moderate attack, and 10% chance to use regular attack.
-            if (battleScript.enemyCurrentMP >= battleScript.charge && battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is above 30% of its maximum, 80% chance to use powerful attack, 10% chance to use moderate attack, and 10% chance to use regular attack.
+            if (battleScript.enemyCurrentMP >= battleScript.charge && battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 // The int overload of Random.Range excludes the upper bound, so this rolls 1 to
                 // 100 and each threshold equals a percentage. For example, a roll of 80 or less
@@ -47,11 +47,9 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI has enough mana and its HP is zero or below, 50% chance to use powerful attack, 40% chance to use moderate attack, and 10% chance to use regular attack.
-            else if (battleScript.enemyCurrentMP >= battleScript.charge && battleScript.enemyCurrentHP * 0.3 >= battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is at or below 30% of its maximum, 50% chance to use powerful attack, 40% chance to use moderate attack, and 10% chance to use regular attack.
+            else if (battleScript.enemyCurrentMP >= battleScript.charge && battleScript.enemyStats.enemyHP * 0.3 >= battleScript.enemyCurrentHP)
             {
-                // HP * 0.3 >= HP holds only when HP is zero or negative. This branch therefore
-                // covers a defeated or overkilled enemy that still has mana.
                 int action = UnityEngine.Random.Range(1, 101);
                 if (action <= 50) // 50% powerful attack
                 {
@@ -66,8 +64,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI does not have enough mana and its HP is above zero, 30% chance to use moderate attack, and 70% chance to use regular attack.
-            else if (battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI does not have enough mana and its HP is above 30% of its maximum, 30% chance to use moderate attack, and 70% chance to use regular attack.
+            else if (battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
 
@@ -96,8 +94,8 @@ public class AIChoice : MonoBehaviour
         }
         // Mage
         else if (GameManager.mobValue == 1) {
-            // If the AI has enough mana and its HP is above zero, 80% chance to use powerful attack, 10% chance to use moderate attack, and 10% chance to use regular attack.
-            if (battleScript.enemyCurrentMP >= battleScript.fireball && battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is above 30% of its maximum, 80% chance to use powerful attack, 10% chance to use moderate attack, and 10% chance to use regular attack.
+            if (battleScript.enemyCurrentMP >= battleScript.fireball && battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
                 if (action <= 80) // 80% powerful attack
@@ -112,8 +110,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI has enough mana and its HP is zero or below, 50% chance to use powerful attack, 40% chance to use moderate attack, and 10% chance to use regular attack.
-            else if (battleScript.enemyCurrentMP >= battleScript.fireball && battleScript.enemyCurrentHP * 0.3 >= battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is at or below 30% of its maximum, 50% chance to use powerful attack, 40% chance to use moderate attack, and 10% chance to use regular attack.
+            else if (battleScript.enemyCurrentMP >= battleScript.fireball && battleScript.enemyStats.enemyHP * 0.3 >= battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
                 if (action <= 50) // 50% powerful attack
@@ -129,8 +127,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI does not have enough mana and its HP is above zero, 30% chance to use moderate attack, and 70% chance to use regular attack.
-            else if (battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI does not have enough mana and its HP is above 30% of its maximum, 30% chance to use moderate attack, and 70% chance to use regular attack.
+            else if (battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
 
@@ -158,8 +156,8 @@ public class AIChoice : MonoBehaviour
         }
         // Knight
         else {
-            // If the AI has enough mana and its HP is above zero, 80% chance to use powerful attack, 4% chance to use defend, 8% chance to use moderate attack, and 8% chance to use regular attack.
-            if (battleScript.enemyCurrentMP >= battleScript.courageousStrike && battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is above 30% of its maximum, 80% chance to use powerful attack, 4% chance to use defend, 8% chance to use moderate attack, and 8% chance to use regular attack.
+            if (battleScript.enemyCurrentMP >= battleScript.courageousStrike && battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
                 if (action <= 80) // 80% powerful attack
@@ -178,8 +176,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI has enough mana and its HP is zero or below, 50% chance to use powerful attack, 5% chance to use defend, 25% chance to use moderate attack, and 20% chance to use regular attack.
-            else if (battleScript.enemyCurrentMP >= battleScript.courageousStrike && battleScript.enemyCurrentHP * 0.3 >= battleScript.enemyCurrentHP)
+            // If the AI has enough mana and its HP is at or below 30% of its maximum, 50% chance to use powerful attack, 5% chance to use defend, 25% chance to use moderate attack, and 20% chance to use regular attack.
+            else if (battleScript.enemyCurrentMP >= battleScript.courageousStrike && battleScript.enemyStats.enemyHP * 0.3 >= battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
                 if (action <= 50) // 50% powerful attack
@@ -199,8 +197,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI only has enough mana to defend and its HP is above zero, 25% chance to use defend, 15% chance to use moderate attack, and 60% chance to use regular attack.
-            else if (battleScript.enemyCurrentMP >= battleScript.holylight && battleScript.enemyCurrentHP * 0.3 < battleScript.enemyCurrentHP)
+            // If the AI only has enough mana to defend and its HP is above 30% of its maximum, 25% chance to use defend, 15% chance to use moderate attack, and 60% chance to use regular attack.
+            else if (battleScript.enemyCurrentMP >= battleScript.holylight && battleScript.enemyStats.enemyHP * 0.3 < battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
 
@@ -216,8 +214,8 @@ public class AIChoice : MonoBehaviour
                     return 0; // Regular attack
                 }
             }
-            // If the AI only has enough mana to defend and its HP is zero or below, 50% chance to use defend, 25% chance to use moderate attack, and 25% chance to use regular attack.
-            else if (battleScript.enemyCurrentMP >= battleScript.holylight && battleScript.enemyCurrentHP * 0.3 >= battleScript.enemyCurrentHP)
+            // If the AI only has enough mana to defend and its HP is at or below 30% of its maximum, 50% chance to use defend, 25% chance to use moderate attack, and 25% chance to use regular attack.
+            else if (battleScript.enemyCurrentMP >= battleScript.holylight && battleScript.enemyStats.enemyHP * 0.3 >= battleScript.enemyCurrentHP)
             {
                 int action = UnityEngine.Random.Range(1, 101);
 

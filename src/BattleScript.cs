@@ -211,10 +211,11 @@ public class BattleScript : MonoBehaviour
         playerStats.StatsComputation();
         enemyStats.StatsComputation();
 
-        // Only HP is seeded from stats. Both current MP fields keep their serialized value, so
-        // mana starts at whatever the inspector holds.
+        // Both sides start with full HP and MP.
         playerCurrentHP = playerStats.playerHP;
         enemyCurrentHP = enemyStats.enemyHP;
+        playerCurrentMP = playerStats.playerMana;
+        enemyCurrentMP = enemyStats.enemyMana;
 
         // HUD initialization
         playerHPSlider.maxValue = playerStats.playerHP;
@@ -235,7 +236,7 @@ public class BattleScript : MonoBehaviour
             enemyHighSpeed = true;
             enemyTurn = true;
             // When the enemy is faster it acts straight away from Start. This happens before
-            // UpdateHP runs below and before the player's current MP has been set.
+            // UpdateHP runs below.
             EnemyTurn();
         }
 
