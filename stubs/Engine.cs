@@ -32,6 +32,7 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
+        internal static readonly List<Action> frameEnd = new List<Action>();
         private static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
         private static string pendingScene;
         private static bool building;
@@ -157,6 +158,11 @@ namespace UnityEngine
                 }
             }
             Touch();
+            foreach (Action draw in frameEnd.Distinct().ToArray())
+            {
+                draw();
+            }
+            frameEnd.Clear();
         }
 
         private static void Unload()
@@ -169,6 +175,7 @@ namespace UnityEngine
             behaviours.Clear();
             coroutines.Clear();
             invokes.Clear();
+            frameEnd.Clear();
             contacts.Clear();
         }
 

@@ -7,6 +7,7 @@ namespace UnityEngine.UI
     {
         private Sprite shown;
         private Color tint = Color.white;
+        private Color drawnTint = Color.white;
 
         public Sprite sprite
         {
@@ -26,11 +27,18 @@ namespace UnityEngine.UI
             get { return tint; }
             set
             {
-                if (!tint.Equals(value))
-                {
-                    tint = value;
-                    Engine.Show("[image] " + name + ": " + value);
-                }
+                tint = value;
+                Engine.frameEnd.Add(Draw);
+            }
+        }
+
+        // The screen shows the colour that the image has at the end of the frame.
+        private void Draw()
+        {
+            if (!drawnTint.Equals(tint))
+            {
+                drawnTint = tint;
+                Engine.Show("[image] " + name + ": " + tint);
             }
         }
 
