@@ -84,16 +84,16 @@ public class JobTests : Play
         Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<MOBS>(), m => m.mobID == 2);
 
         Click("Pause");
-        Walk(1f, 0f, 0.5f);
-        Assert.Equal(49f, appear.CHAR2.transform.position.x);
+        Walk(0f, 1f, 0.5f);
+        Assert.Equal(15f, appear.CHAR2.transform.position.y);
         Click("Resume");
-        Walk(1f, 0f, 1.2f);
+        Walk(0f, 1f, 1.05f);
         Assert.Equal("FaceOff", Engine.loadedScene);
-        Assert.Equal(0, GameManager.mobValue);
-        Assert.Equal(0, GameManager.idHolder);
-        Assert.InRange(GameManager.playerX, 54f, 55f);
+        Assert.Equal(1, GameManager.mobValue);
+        Assert.Equal(1, GameManager.idHolder);
+        Assert.InRange(GameManager.playerY, 20f, 21f);
 
-        GameManager.playerX = 49;
+        GameManager.playerY = 15;
         Load("Tilemap");
         Walk(0f, -1f, 1f);
         Engine.Frame();
