@@ -22,7 +22,7 @@ public static class Program
         }
     }
 
-    public static void Command(string[] words)
+    private static void Command(string[] words)
     {
         if (words.Length == 2 && words[0] == "click")
         {
