@@ -152,7 +152,7 @@ namespace UnityEngine
                 {
                     coroutines.Remove(coroutine);
                 }
-                else if (coroutines.Contains(coroutine) && coroutine.isDue)
+                else if (coroutine.isDue)
                 {
                     coroutine.Step();
                 }
