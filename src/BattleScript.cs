@@ -1463,6 +1463,7 @@ public class BattleScript : MonoBehaviour
         damageText.text = "MISS";
         damageAnim.SetTrigger("Pop");
         animationDuration = 0f;
+        UpdateHP();
     }
 
     // Character animation delay for taking damage
